@@ -279,12 +279,12 @@ namespace Galletor.Hunter.Controller.Shop
 
 
         /// <summary>
-        /// Only special shops have a currency line. The panel is left as is when it has no TopInfo
-        /// child.
+        /// Only special shops have a currency line, once their panel exists. The panel is left as is
+        /// when it has no TopInfo child.
         /// </summary>
         private void RefershTopInfo()
         {
-            if (this._type == ShopType.Shop)
+            if (this._type == ShopType.Shop || excShopPanel == null)
                 return;
             var shopGo = excShopPanel;
             if (shopGo.transform.FindChild("TopInfo") == null)

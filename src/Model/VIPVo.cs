@@ -1,0 +1,7 @@
+namespace Galletor.Hunter.Model.Vip
+{
+    public class VIPVo
+    {
+        public int lv, recharge;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Galletor.Hunter.Model.VO.Global
+{
+    public class ShopVo
+    {
+    }
+}
