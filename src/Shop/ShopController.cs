@@ -308,6 +308,12 @@ namespace Galletor.Hunter.Controller.Shop
                     topInfoTf.FindChild("Image").GetComponent<Image>().overrideSprite = Resources.Load<Sprite>(spritePath);
                     topInfoTf.FindChild("NumText").GetComponent<Text>().text = UserModel.Instance.Credit.ToString();
                     break;
+                case ShopType.Contribute:
+                    spritePath = "icon/common/icon_contribution_60x60";
+                    topInfoGo.SetActive(true);
+                    topInfoTf.FindChild("Image").GetComponent<Image>().overrideSprite = Resources.Load<Sprite>(spritePath);
+                    topInfoTf.FindChild("NumText").GetComponent<Text>().text = UserModel.Instance.contribution.ToString();
+                    break;
             }
         }
 
