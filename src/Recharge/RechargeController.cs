@@ -73,19 +73,18 @@ namespace Galletor.Hunter.Controller.Recharge
         private void SetNextInfo()
         {
             // VIP下一等级信息
-            VIPVo temp = StaticHttpData.Instance.GetVipByVipLevel(UserModel.Instance.Viplv+1);
+            VIPVo nextVipInfo = StaticHttpData.Instance.GetVipByVipLevel(UserModel.Instance.Viplv+1);
 
             // No entry for the next VIP level means the player is at the top level, so the
             // next-level block is hidden.
-            if (temp == null)
+            if (nextVipInfo == null)
             {
                 View.CachedTransform.FindChild("MainPanel/VipInfo").gameObject.SetActive(false);
                 return;
             }
 
             // Example: the next level needs 500 and the player has 320 points, so 180 is shown.
-            int rechargeNum = temp.recharge - UserModel.Instance.VipPoint; 
-            View.diamondNumText.text = rechargeNum.ToString();
+            View.diamondNumText.text = (nextVipInfo.recharge - UserModel.Instance.VipPoint).ToString();
             View.diamondText1.text = Singleton<LanguageSystem>.Instance.getText("Vip", "next recharge1");
             View.diamondText2.text = Singleton<LanguageSystem>.Instance.getText("Vip", "next recharge2") + "VIP" + (UserModel.Instance.Viplv + 1).ToString();
         }
@@ -93,9 +92,9 @@ namespace Galletor.Hunter.Controller.Recharge
         //设置当前进度条
         private void SetSlider()
         {
-            VIPVo curVipInfo = StaticHttpData.Instance.GetVipByVipLevel(Framework.Common.Singleton<UserModel>.Instance.Viplv);
-            VIPVo temp = StaticHttpData.Instance.GetVipByVipLevel(UserModel.Instance.Viplv + 1);
-            if (temp == null)
+            VIPVo curVipInfo = StaticHttpData.Instance.GetVipByVipLevel(UserModel.Instance.Viplv);
+            VIPVo nextVipInfo = StaticHttpData.Instance.GetVipByVipLevel(UserModel.Instance.Viplv + 1);
+            if (nextVipInfo == null)
             {
                 // At the top level the bar is full and shows the current level's threshold over
                 // itself, e.g. "800/800".
@@ -105,9 +104,8 @@ namespace Galletor.Hunter.Controller.Recharge
             else
             {
                 // Example: 320 points against 500 needed gives 0.64.
-                float per = (float)UserModel.Instance.VipPoint / (float)temp.recharge;
-                View.VipSlider.value = per;
-               View.VipSlider.transform.FindChild("Text").GetComponent<Text>().text = UserModel.Instance.VipPoint + "/" + temp.recharge;
+                View.VipSlider.value = (float)UserModel.Instance.VipPoint / nextVipInfo.recharge;
+               View.VipSlider.transform.FindChild("Text").GetComponent<Text>().text = UserModel.Instance.VipPoint + "/" + nextVipInfo.recharge;
             }
         }
 
