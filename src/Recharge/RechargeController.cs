@@ -122,14 +122,14 @@ namespace Galletor.Hunter.Controller.Recharge
                     continue;
                 
 
-                if (infoList[i].type == 0 && ismonthRecharge)
+                if (infoList[i].type == (int)RechargeType.MONTHCARD28 && ismonthRecharge)
                 {
                     //已经开通月卡
                     continue;
                 }
 
                 GameObject detail = DisplayUtils.CreateUiToParent("GUI/Recharge/RechargeDetail", View.Grid.transform);
-                if(infoList[i].type == 0)
+                if(infoList[i].type == (int)RechargeType.MONTHCARD28)
                 {
                     detail.GetComponent<RechargeDetail>().InitMonthCard(infoList[i],ismonthRecharge);
                 }else
