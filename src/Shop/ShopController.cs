@@ -286,8 +286,7 @@ namespace Galletor.Hunter.Controller.Shop
         {
             if (this._type == ShopType.Shop || excShopPanel == null)
                 return;
-            var shopGo = excShopPanel;
-            if (shopGo.transform.FindChild("TopInfo") == null)
+            if (excShopPanel.transform.FindChild("TopInfo") == null)
                 return;
             var topInfoGo = _cachedShopTf.FindChild("TopInfo").gameObject;
             var topInfoTf = topInfoGo.transform;
@@ -418,7 +417,7 @@ namespace Galletor.Hunter.Controller.Shop
                     this.Panel = DisplayUtils.CreateUiToParent(_prefabPath, parent);
                     this.Panel.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
                 }
-                (this.Panel.GetComponent((_viewType).Name) as SubNormalShopPanel).Init();
+                (this.Panel.GetComponent(_viewType.Name) as SubNormalShopPanel).Init();
             }
 
         }
